@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ShadersList : MonoBehaviour {
+	public Shader[] list;
+	
+}
