@@ -1,6 +1,4 @@
 using UnityEngine;
-using VoxelBusters.NativePlugins.Demo;
-using VoxelBusters.Utility;
 public class BankCreditScreen : ScreenScript 
 {
 	public GameObject creditScreen;

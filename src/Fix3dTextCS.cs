@@ -44,11 +44,12 @@ public class Fix3dTextCS : MonoBehaviour {
         if (divide)
         {
             // maxCharCount must be above zero or this never ends; 25 characters with 10 get breaks
-            // at 10 and 20.
+            // after the 10th and the 20th character.
             while (length > maxCharCount)
             {
                 i += maxCharCount;
                 text = text.Insert(i, "- \n");
+                i += "- \n".Length;
                 length -= maxCharCount;
             }
         }

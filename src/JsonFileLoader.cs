@@ -16,6 +16,7 @@ public class JsonFileLoader : MonoBehaviour {
 	private void Start ()
 	{
 		data = CurrentData.GetInstance();
+		StartCoroutine(LoadDataFromServer());
 	}
 
 	private	IEnumerator LoadDataFromServer()

@@ -128,7 +128,7 @@ public class VictoryScreen : ScreenScript {
             {
                 case TypeOfObjective.VICTORY:
                     objectivesList[i].text = "VICTORY";
-                    localize = objectivesList[index].GetComponent<UILocalize>();
+                    localize = objectivesList[i].GetComponent<UILocalize>();
                     localize.key = "VICTORY";
                     break;
                 case TypeOfObjective.HEALTH:

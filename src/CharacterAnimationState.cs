@@ -1,0 +1,12 @@
+public enum CharacterAnimationState {
+	Idle,
+	Defend,
+	Run,
+	ShootSitPos,
+	ShootSitShake,
+	ShootStandPos,
+	ShootStandShake,
+	Reload,
+	Hit,
+	Die
+}

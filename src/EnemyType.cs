@@ -1,0 +1,5 @@
+public enum EnemyType {
+	NoHelemtNoJacket,
+	WithHelmetNoJacket,
+	WithHelmetWithJacket
+}

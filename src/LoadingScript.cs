@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class LoadingScript : MonoBehaviour {
+	public static string sceenName;
+	public static bool isFromVictoryScreen;
+
+	void Start () {
+		Application.LoadLevel (sceenName);
+	}
+}

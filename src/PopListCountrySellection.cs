@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PopListCountrySellection : MonoBehaviour {
+	public delegate void CountryChange ();
+	public static event CountryChange OnCountryChange;
+}

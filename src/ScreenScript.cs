@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public abstract class ScreenScript : MonoBehaviour {
+	public abstract void OnBackPress ();
+
+	void Update () {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			OnBackPress ();
+		}
+	}
+}

@@ -1,0 +1,7 @@
+public class TankTimerTarget : Target {
+	public int time;
+
+	public int GetTargetTime () {
+		return time;
+	}
+}

@@ -1,0 +1,9 @@
+public enum TypeOfObjective {
+	VICTORY,
+	HEALTH,
+	HEAD_SHOTS,
+	GRENADE,
+	BAZOOKA,
+	USE_RIFEL_ONLY,
+	TIME
+}

@@ -1,0 +1,3 @@
+public enum TypeOfScreen {
+	CHALLENGE_LEVEL
+}

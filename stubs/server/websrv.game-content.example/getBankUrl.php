@@ -1,0 +1,1 @@
+http://websrv.game-content.example/assets/Bundles/bank.unity3d
