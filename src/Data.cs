@@ -38,7 +38,9 @@ public class Data {
 			}
 		}
 		foreach (ChallengeMainLevelData mainLevel in challengeLevels) {
-			score += mainLevel.GetScore ();
+			foreach (SubLevelData level in mainLevel) {
+				score += level.score;
+			}
 		}
 		return score;
 	}

@@ -114,4 +114,19 @@ public class LoadingTests : GameTest {
 		Data.MainJSONFile = Data.MainJSONFile.Replace ("\"version\": 1", "\"version\": 4");
 		Assert.Equal (4, MainFileJsonParser.GetInstance ().GetStoreJsonFiles ().GetVersion ());
 	}
+
+	[Fact]
+	public void FirstTimeDataGivesEachCountryLockedLevelsAndNoScoreOrMedals () {
+		Data.PlayerDataJSONFile = ((TextAsset)Resources.Load ("JSONFile/PlayerData/PlayerServerData")).text;
+		new GameObject ("Server").AddComponent<ServerDataManager> ().ParseServerData ();
+		foreach (Data country in new[] { Data.India, Data.Pakistan }) {
+			Assert.Equal (0, country.GetTotalScore () + country.GetTotalMedalsAchived ());
+			Assert.False (country.GetMainLevelData (0).LeveCompletedStatus);
+			Assert.True (country.GetData (0, 0).unlocked);
+			Assert.False (country.GetData (0, 1).unlocked);
+			country.GetChallengeMainLevelData (1).SetChallengeMainLevelData ();
+			Assert.False (country.GetChallengeMainLevelData (1).LeveUnlockStatus);
+		}
+		Assert.Same (Data.Pakistan, Data.CurrentDataObj);
+	}
 }
