@@ -101,10 +101,10 @@ public static class Host {
 		root.SetActive (false);
 		switch (scene) {
 		case "StartScene":
-			BuildStartScene ();
+			BuildLoaderScene (typeof (LoadAssetBundle));
 			break;
 		case "PlayerDataScene":
-			BuildPlayerDataScene ();
+			BuildLoaderScene (typeof (LoadPlayerGameData));
 			break;
 		case "LoadingScene":
 			Add<LoadingScript> (Obj ("Loading", null));
@@ -158,17 +158,10 @@ public static class Host {
 		}
 	}
 
-	static void BuildStartScene () {
+	/// <summary>The start-up loaders' scenes: LoadAssetBundle or LoadPlayerGameData, with the no-internet panel.</summary>
+	static void BuildLoaderScene (Type loaderType) {
 		GameObject loader = Obj ("Loader", null);
-		LoadAssetBundle load = Add<LoadAssetBundle> (loader);
-		load.serverManager = Add<ServerDataManager> (loader);
-		load.noInternetConnection = Obj ("NoInternet", loader, false);
-		load.retryBtn = Obj ("RetryBtn", load.noInternetConnection);
-	}
-
-	static void BuildPlayerDataScene () {
-		GameObject loader = Obj ("Loader", null);
-		LoadPlayerGameData load = Add<LoadPlayerGameData> (loader);
+		dynamic load = loader.AddComponent (loaderType);
 		load.serverManager = Add<ServerDataManager> (loader);
 		load.noInternetConnection = Obj ("NoInternet", loader, false);
 		load.retryBtn = Obj ("RetryBtn", load.noInternetConnection);
