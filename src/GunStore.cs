@@ -1,12 +1,8 @@
 public class GunStore {
-	private GunType gunType;
-	private string itemName;
 	private int power;
 	private int clipSize;
 
 	public GunStore (GunType gunType, string itemName, int level, string displayName, string description, int price, bool isPurchased, int power, int clipSize, int range, int accuracy, int quantity, int reloadTime, string spriteName) {
-		this.gunType = gunType;
-		this.itemName = itemName;
 		this.power = power;
 		this.clipSize = clipSize;
 	}
