@@ -13,8 +13,6 @@ namespace UnityEngine {
 
 		public static implicit operator bool (Object obj) { return (object)obj != null && !obj.destroyed; }
 
-		public static void Destroy (Object obj) { Destroy (obj, 0f); }
-
 		public static void Destroy (Object obj, float t) { Engine.destroys.Add (new KeyValuePair<Object, float> (obj, Time.time + t)); }
 	}
 
