@@ -275,6 +275,12 @@ public static class Host {
 		StartingAnimation startingAnimation = Add<StartingAnimation> (intro);
 		startingAnimation.blastEffect = Obj ("BlastEffect", intro, false);
 		startingAnimation.cameraShake = shake;
+		string[] sources = { "animationAudioSource", "bgAudioSource", "airplaneAudioSource" }, clips = { "IntroSound", "BackgroundMusic", "Airplane" };
+		for (int i = 0; i < 3; i++) {
+			AudioSource source = Add<AudioSource> (Obj (sources [i], intro));
+			source.clip = new AudioClip { name = clips [i] };
+			typeof (StartingAnimation).GetField (sources [i]).SetValue (startingAnimation, source);
+		}
 
 		Add<BloodEffect> (Obj ("Blood", null));
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public abstract class ScreenScript : MonoBehaviour {
 	public abstract void OnBackPress ();
 
-	void Update () {
+	void LateUpdate () {
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 			OnBackPress ();
 		}

@@ -173,6 +173,7 @@ public class GameSceneTests : GameTest {
 		Assert.Equal (0.25f, Find ("bgAudioSource").GetComponent<AudioSource> ().volume);
 		Run ("send Intro PlaySound", "send Intro AirStrike");
 		Assert.Equal (0.8f, Find ("animationAudioSource").GetComponent<AudioSource> ().volume);
+		Assert.True (Find ("animationAudioSource").GetComponent<AudioSource> ().isPlaying);
 		Run ("frames 62");
 		Assert.True (Shown ("BlastEffect"));
 		Assert.True (Find ("MainCamera").GetComponent<CameraShake> ().enabled);

@@ -90,7 +90,7 @@ public class ScreenTests : GameTest {
 		Assert.False (Shown ("Share"));
 		Run ("click shareBtn", "click whatsAppBtn");
 		Assert.True (Shown ("WhatsApp"));
-		Run ("click WhatsApp/backBtn");
+		Run ("key Escape");
 		Assert.True (Shown ("Share"));
 		Assert.False (Shown ("WhatsApp"));
 		Run ("click Share/backBtn");

@@ -146,6 +146,9 @@ namespace UnityEngine {
 				if (!r.owner || !r.owner.gameObject.activeInHierarchy) routines.Remove (r);
 				else if (r.frame < frameCount && !(r.body.Current is WWW && !((WWW)r.body.Current).isDone)) Step (r);
 			}
+			foreach (MonoBehaviour b in Live ()) {
+				if (Running (b)) Send (b, "LateUpdate");
+			}
 			Time.time += Time.deltaTime;
 			foreach (Call c in invokes.Where (c => c.at <= Time.time).ToArray ()) {
 				invokes.Remove (c);

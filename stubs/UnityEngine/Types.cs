@@ -109,16 +109,25 @@ namespace UnityEngine {
 		internal List<AudioClip> oneShots = new List<AudioClip> ();
 		public bool isPlaying { get; private set; }
 
-		public void Play () { isPlaying = clip != null; }
+		public void Play () {
+			isPlaying = clip != null;
+			if (isPlaying) Console.WriteLine ("[audio] " + gameObject.name + " plays " + clip.name);
+		}
 		public void Stop () { isPlaying = false; }
-		public void PlayOneShot (AudioClip clip) { oneShots.Add (clip); }
+		public void PlayOneShot (AudioClip clip) {
+			oneShots.Add (clip);
+			Console.WriteLine ("[audio] " + gameObject.name + " plays " + clip.name);
+		}
 	}
 
 	public class Animator : Behaviour {
 		Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 
 		public static int StringToHash (string name) { return name.GetHashCode (); }
-		public void SetTrigger (string name) { bools [name] = true; }
+		public void SetTrigger (string name) {
+			bools [name] = true;
+			Console.WriteLine ("[animator] " + gameObject.name + ": " + name);
+		}
 		public void SetBool (string name, bool value) { bools [name] = value; }
 		public bool GetBool (string name) { bool value; return bools.TryGetValue (name, out value) && value; }
 	}
