@@ -312,6 +312,7 @@ public static class Host {
 		TankHealthGUI tankBar = Add<TankHealthGUI> (Obj ("TankBar", null));
 		tankBar.parentTrans = tank.transform;
 		tankBar.cam = camera;
+		tankBar.uiCamera = Add<Camera> (Obj ("UICamera", null));
 
 		GameObject text = Obj ("Text3D", null);
 		Add<UILabel> (text);

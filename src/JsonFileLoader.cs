@@ -91,7 +91,10 @@ public class JsonFileLoader : MonoBehaviour {
 	{
 		WWW www = new WWW(serverManager.GetURL());
 		yield return www;
-		data.PlayerDataJSONFile = www.text;
+		if (www.error == null)
+		{
+			data.PlayerDataJSONFile = www.text;
+		}
 
 		
 	}
@@ -99,12 +102,18 @@ public class JsonFileLoader : MonoBehaviour {
 	{
 		WWW www = new WWW(ASSET_BUNDLE_NAME_FILE_URL);
 		yield return www;
-		data.AssetBundleNameJSONFile = www.text;
+		if (www.error == null)
+		{
+			data.AssetBundleNameJSONFile = www.text;
+		}
 	}
 	IEnumerator LoadBankURL()
 	{
 		WWW www = new WWW("http://gameserver.example/getBankUrl.php");
 		yield return www;
-		data.BankURL = www.text;
+		if (www.error == null)
+		{
+			data.BankURL = www.text;
+		}
 	}
 }

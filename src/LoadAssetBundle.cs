@@ -81,7 +81,7 @@ public class LoadAssetBundle : MonoBehaviour {
 	
 	private IEnumerator LoadDataFromServer () {
 		WWW www = new WWW (serverManager.GetURL()); 
-		float maxTime = 5f;
+		float maxTime = currentTime + 5f;
 		while(!www.isDone) {
 			if (currentTime>=maxTime) {
 				ActivateScreenScripts();
@@ -92,6 +92,7 @@ public class LoadAssetBundle : MonoBehaviour {
 		yield return www;
 		
 		if (www.isDone && www.bytesDownloaded==0) {
+			ActivateScreenScripts();
 			yield break;
 		}
 		

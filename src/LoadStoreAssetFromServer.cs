@@ -54,6 +54,7 @@ public class LoadStoreAssetFromServer : MonoBehaviour {
 	
 	private void LoadDataAssetBundle() {
 		parsor = MainFileJsonParser.GetInstance ();
+		noOfAssetsLoaded = 0;
 		
 		StartCoroutine(DownloadAndCache1111());
 	}
@@ -79,6 +80,7 @@ public class LoadStoreAssetFromServer : MonoBehaviour {
 		yield return www;
 		
 		if (www.error!=null) {
+			noInternetConnection.SetActive (true);
 		}
 		else {
 			AssetBundle bundle = www.assetBundle;
@@ -106,6 +108,7 @@ public class LoadStoreAssetFromServer : MonoBehaviour {
 		yield return www;
 		
 		if (www.error!=null) {
+			noInternetConnection.SetActive (true);
 		}
 		else {
 			bundle.Bundel = www.assetBundle;
@@ -137,6 +140,7 @@ public class LoadStoreAssetFromServer : MonoBehaviour {
 		yield return www;
 		
 		if (www.error!=null) {
+			noInternetConnection.SetActive (true);
 		}
 		else {
 			bundle.Bundel = www.assetBundle;

@@ -38,7 +38,7 @@ public class NewLoadAssetBundle : MonoBehaviour {
 		if (www.isDone && www.bytesDownloaded==0) {
 			count+=3;
 			progress+=3f;
-			if (count>=7) {
+			if (count>=3) {
 				ActivateScreenScripts ();
 			}
 			yield break;
@@ -63,7 +63,7 @@ public class NewLoadAssetBundle : MonoBehaviour {
 			data.PlayerDataJSONFile = www.text;
 		}
 		count++;
-		if (count>=7) {
+		if (count>=3) {
 			ActivateScreenScripts ();
 		}
 	}
@@ -76,7 +76,7 @@ public class NewLoadAssetBundle : MonoBehaviour {
 			data.AssetBundleNameJSONFile = www.text;
 		}
 		count++;
-		if (count>=7) {
+		if (count>=3) {
 			ActivateScreenScripts ();
 		}
 	}
@@ -87,10 +87,12 @@ public class NewLoadAssetBundle : MonoBehaviour {
 		
 		progress++;
 		
-		data.BankURL = www.text;
+		if (www.error == null) {
+			data.BankURL = www.text;
+		}
 		
 		count++;
-		if (count>=7) {
+		if (count>=3) {
 			ActivateScreenScripts ();
 		}
 	}
@@ -126,7 +128,7 @@ public class NewLoadAssetBundle : MonoBehaviour {
 		
 		yield return www;
 		
-		if (www!=null) {
+		if (www.error!=null) {
 		}
 		else {
 			atlas.Bundel = www.assetBundle;
@@ -144,7 +146,7 @@ public class NewLoadAssetBundle : MonoBehaviour {
 		
 		yield return www;
 		
-		if (www!=null) {
+		if (www.error!=null) {
 		}
 		else {
 			prefab.Bundel = www.assetBundle;

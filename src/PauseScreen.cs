@@ -126,12 +126,12 @@ public class PauseScreen : ScreenScript {
 	/// </summary>
 	void SetText () {
 		Target target = level.getTarget ();
-		Objective obj = level.getObjectives ().GetObjectives()[1];
 		if (level.getTarget () != null) {
 			if (target.GetTargetType () == TypeOfTarget.TIME) {
 				targetLable.text += "" + ((TankTimerTarget)target).GetTargetTime() / 60f + " : 00";
 			}
 		} else {
+			Objective obj = level.getObjectives ().GetObjectives()[1];
 			if (obj.GetObjectiveType () == TypeOfObjective.TIME) {
 	
 				targetLable.text += " "+ obj.GetTargetValue ()+"";
@@ -164,6 +164,7 @@ public class PauseScreen : ScreenScript {
 	/// </summary>
 	void OnMenuBtnClick (GameObject go) {
 		Game.COUNT++;
+		Time.timeScale = 1f;
 		LoadingScript.sceenName = "ScreensScene";
 		Application.LoadLevel ("LoadingScene");
 		if (Game.isChallengeMap) {

@@ -10,6 +10,7 @@ public class TankHealthGUI : MonoBehaviour {
 
 	
 	public Camera cam;
+	public Camera uiCamera;
 
 	
 	private Vector3 wantedPosition;	
@@ -25,7 +26,7 @@ public class TankHealthGUI : MonoBehaviour {
 		if(parentTrans){
 		// Viewport x and y run 0 to 1; z is depth from cam.
 		wantedPosition = cam.WorldToViewportPoint(parentTrans.position);
-		trans.position = wantedPosition;
+		trans.position = uiCamera.ViewportToWorldPoint(wantedPosition);
 		}
 	}
 }

@@ -6,6 +6,7 @@ public class GameSceneTests : GameTest {
 	[Fact]
 	public void PauseShowsTheTargetTimeAndContinueResumes () {
 		Play (0, 1);
+		Data.India.GetData (0, 1).objectives = null;
 		Run ("click PauseBtn");
 		Assert.Equal (0f, Time.timeScale);
 		Assert.False (Shown ("HUD"));
@@ -30,6 +31,7 @@ public class GameSceneTests : GameTest {
 		Game.isChallengeMap = true;
 		Run ("open Pause", "click menuBtn");
 		Assert.Equal ("LoadingScene", Host.Scene);
+		Assert.Equal (1f, Time.timeScale);
 		Run ("frames 2");
 		Assert.Equal ("ScreensScene", Host.Scene);
 		Assert.True (Shown ("ChallengeLevels"));
@@ -191,10 +193,10 @@ public class GameSceneTests : GameTest {
 	[Fact]
 	public void TankBarFollowsItsTankOnScreen () {
 		Play (0, 0);
-		Assert.Equal (new Vector3 (0.5f, 0.5f, 20f), Find ("TankBar").transform.position);
+		Assert.Equal (new Vector3 (0f, 0f, 20f), Find ("TankBar").transform.position);
 		Find ("Tank").transform.position = new Vector3 (5f, 1f, 10f);
 		Run ("frames 1");
-		Assert.InRange (Find ("TankBar").transform.position.x, 0.62f, 0.64f);
+		Assert.InRange (Find ("TankBar").transform.position.x, 4.99f, 5.01f);
 	}
 
 	[Fact]

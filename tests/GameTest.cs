@@ -32,6 +32,16 @@ public abstract class GameTest {
 		return Path.Combine (dir, "stubs", "server");
 	}
 
+	/// <summary>Points WWW at a server that holds only the given files of the stand-in server.</summary>
+	protected static void ServeOnly (params string[] files) {
+		string root = Directory.CreateTempSubdirectory ("war-shooter-server-").FullName;
+		foreach (string file in files) {
+			Directory.CreateDirectory (Path.GetDirectoryName (Path.Combine (root, file)));
+			File.Copy (Path.Combine (Server, file), Path.Combine (root, file));
+		}
+		Environment.SetEnvironmentVariable ("WWW_ROOT", root);
+	}
+
 	protected static void Forget<T> () { typeof (T).GetField ("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null); }
 
 	protected static CurrentData Data { get { return CurrentData.GetInstance (); } }

@@ -31,6 +31,15 @@ public class LoadingTests : GameTest {
 	}
 
 	[Fact]
+	public void FirstStartWithoutServerPlayerDataGoesOnWithTheBundledData () {
+		ServeOnly ("google.com/index.html");
+		Host.Load ("StartScene");
+		Host.Frames (3);
+		Assert.Equal ("ScreensScene", Host.Scene);
+		Assert.Equal (100, Data.India.Coins);
+	}
+
+	[Fact]
 	public void LaterStartOfflineUsesTheSavedData () {
 		StartGame ();
 		Restart ();
@@ -84,6 +93,10 @@ public class LoadingTests : GameTest {
 		Host.Frames (3);
 		Assert.True (Find ("StoreNoInternet").activeSelf);
 		Assert.False (Data.IsStoreDataLoaded);
+		ServeOnly ("websrv.game-content.example/assets/JsonFiles/MainFile/asset_bundel_main_file.txt");
+		Host.Load ("ScreensScene");
+		Host.Frames (3);
+		Assert.True (Find ("StoreNoInternet").activeSelf);
 	}
 
 	[Fact]

@@ -169,6 +169,11 @@ namespace UnityEngine {
 			float halfHeight = p.z * (float)Math.Tan (Math.PI / 6), halfWidth = halfHeight * Screen.width / Screen.height;
 			return new Vector3 (0.5f + p.x / (2f * halfWidth), 0.5f + p.y / (2f * halfHeight), p.z);
 		}
+
+		public Vector3 ViewportToWorldPoint (Vector3 position) {
+			float halfHeight = position.z * (float)Math.Tan (Math.PI / 6), halfWidth = halfHeight * Screen.width / Screen.height;
+			return transform.position + transform.rotation * new Vector3 ((position.x - 0.5f) * 2f * halfWidth, (position.y - 0.5f) * 2f * halfHeight, position.z);
+		}
 	}
 
 	[AttributeUsage (AttributeTargets.Field)]
