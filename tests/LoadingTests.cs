@@ -33,8 +33,7 @@ public class LoadingTests : GameTest {
 	[Fact]
 	public void FirstStartWithoutServerPlayerDataGoesOnWithTheBundledData () {
 		ServeOnly ("google.com/index.html");
-		Host.Load ("StartScene");
-		Host.Frames (3);
+		StartGame ();
 		Assert.Equal ("ScreensScene", Host.Scene);
 		Assert.Equal (100, Data.India.Coins);
 	}
@@ -45,8 +44,7 @@ public class LoadingTests : GameTest {
 		Restart ();
 		Environment.SetEnvironmentVariable ("WWW_ROOT", Path.Combine (Server, "offline"));
 		Data.India.Coins = 0;
-		Host.Load ("StartScene");
-		Host.Frames (3);
+		StartGame ();
 		Assert.Equal ("ScreensScene", Host.Scene);
 		Assert.Equal (750, Data.India.Coins);
 	}
