@@ -62,7 +62,7 @@ public class BloodEffect : MonoBehaviour {
 			// off.
 			if (dangerAlpha > 0) {
 				
-				dangerColor.a = Blood1();
+				dangerColor.a = DangerAlpha();
 				dangerScreen.color = dangerColor;
 			}
 			else
@@ -87,7 +87,7 @@ public class BloodEffect : MonoBehaviour {
 		return Mathf.Clamp01 (hitalpha);
 	}
 	
-	private float Blood1()
+	private float DangerAlpha()
 	{
 		dangerAlpha -= 0.05f;
 		return Mathf.Clamp01 (dangerAlpha);

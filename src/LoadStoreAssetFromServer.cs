@@ -56,10 +56,10 @@ public class LoadStoreAssetFromServer : MonoBehaviour {
 		parsor = MainFileJsonParser.GetInstance ();
 		noOfAssetsLoaded = 0;
 		
-		StartCoroutine(DownloadAndCache1111());
+		StartCoroutine(DownloadAndCache());
 	}
 	
-	private IEnumerator DownloadAndCache1111 () {
+	private IEnumerator DownloadAndCache () {
 	    // Wait for the Caching system to be ready
     	while (!Caching.ready) {
 	        yield return null;
