@@ -71,9 +71,9 @@ public class LoadStoreAssetFromServer : MonoBehaviour {
 	}
 	
 	private IEnumerator LoadGunData () {
-		MainFileItemData data = parsor.GetGunData ();
-		AtlasBundle atlas = data.GetAtlasData ();
-		PrefabBundle prefab = data.GetPrefabData ();
+		MainFileItemData gunData = parsor.GetGunData ();
+		AtlasBundle atlas = gunData.GetAtlasData ();
+		PrefabBundle prefab = gunData.GetPrefabData ();
 		
 		WWW www = WWW.LoadFromCacheOrDownload(atlas.GetUrl(), atlas.GetVersion());
 		

@@ -98,9 +98,9 @@ public class NewLoadAssetBundle : MonoBehaviour {
 	}
 	
 	private IEnumerator LoadGunData () {
-		MainFileItemData data = parsor.GetGunData ();
-		AtlasBundle atlas = data.GetAtlasData ();
-		PrefabBundle prefab = data.GetPrefabData ();
+		MainFileItemData gunData = parsor.GetGunData ();
+		AtlasBundle atlas = gunData.GetAtlasData ();
+		PrefabBundle prefab = gunData.GetPrefabData ();
 		
 		WWW www = WWW.LoadFromCacheOrDownload (atlas.GetUrl(), atlas.GetVersion());
 		yield return www;
@@ -121,8 +121,8 @@ public class NewLoadAssetBundle : MonoBehaviour {
 		}
 	}
 	
-	private IEnumerator LoadGunPrefabData (MainFileItemData data) {
-		AtlasBundle atlas = data.GetAtlasData ();
+	private IEnumerator LoadGunAtlasData (MainFileItemData gunData) {
+		AtlasBundle atlas = gunData.GetAtlasData ();
 		
 		WWW www = WWW.LoadFromCacheOrDownload (atlas.GetUrl(), atlas.GetVersion());
 		
@@ -139,8 +139,8 @@ public class NewLoadAssetBundle : MonoBehaviour {
 		www.assetBundle.Unload (false);
 	}
 	
-	private IEnumerator LoadGunAtlasData (MainFileItemData data) {
-		PrefabBundle prefab = data.GetPrefabData ();
+	private IEnumerator LoadGunPrefabData (MainFileItemData gunData) {
+		PrefabBundle prefab = gunData.GetPrefabData ();
 		
 		WWW www = WWW.LoadFromCacheOrDownload (prefab.GetUrl (), prefab.GetVersion());
 		
