@@ -102,7 +102,7 @@ public class LoadAssetBundle : MonoBehaviour {
 	}
 	
 	private void FirstTimeLoad () {
-		if (data.FirstTimePlayer && count>=3) {
+		if (data.FirstTimePlayer && count>=NO_OF_METHODE) {
 			LoadData ();
 		}
 	}
@@ -124,13 +124,13 @@ public class LoadAssetBundle : MonoBehaviour {
 		Game.IS_ASSET_LOADED = true;
 		data.FirstTimePlayer = false;
 		loadCompleted = true;
-		MyInAppManager obj1 = MyInAppManager.GetInstance();
+		MyInAppManager.GetInstance();
 		
 		Application.LoadLevel("ScreensScene");
 	}
 	
 	private void LoadMainFileData() {
 		parsor = MainFileJsonParser.GetInstance ();
-		AssetBundleItemNameListParser list = AssetBundleItemNameListParser.GetInstance ();
+		AssetBundleItemNameListParser.GetInstance ();
 	}
 }

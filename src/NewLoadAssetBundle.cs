@@ -116,7 +116,7 @@ public class NewLoadAssetBundle : MonoBehaviour {
 		www.assetBundle.Unload (false);
 		
 		count++;
-		if (count>=7) {
+		if (count>=NO_OF_METHODE) {
 			ActivateScreenScripts ();
 		}
 	}
@@ -158,7 +158,7 @@ public class NewLoadAssetBundle : MonoBehaviour {
 	
 	private void LoadMainFileData() {
 		parsor = MainFileJsonParser.GetInstance ();
-		AssetBundleItemNameListParser list = AssetBundleItemNameListParser.GetInstance ();
+		AssetBundleItemNameListParser.GetInstance ();
 	}
 	
 	private void ActivateScreenScripts() {

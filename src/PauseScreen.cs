@@ -85,7 +85,7 @@ public class PauseScreen : ScreenScript {
         targetLocalization.OnLocalize();
         if (target.GetTargetType() == TypeOfTarget.TIME)
         {
-            targetLable.text += "" + ((TankTimerTarget)target).GetTargetTime() / 60f + " : 00";
+            targetLable.text += ((TankTimerTarget)target).GetTargetTime() / 60f + " : 00";
         }
     }
 	void SetObjective (Objective obj) {
@@ -126,18 +126,18 @@ public class PauseScreen : ScreenScript {
 	/// </summary>
 	void SetText () {
 		Target target = level.getTarget ();
-		if (level.getTarget () != null) {
+		if (target != null) {
 			if (target.GetTargetType () == TypeOfTarget.TIME) {
-				targetLable.text += "" + ((TankTimerTarget)target).GetTargetTime() / 60f + " : 00";
+				targetLable.text += ((TankTimerTarget)target).GetTargetTime() / 60f + " : 00";
 			}
 		} else {
 			Objective obj = level.getObjectives ().GetObjectives()[1];
 			if (obj.GetObjectiveType () == TypeOfObjective.TIME) {
 	
-				targetLable.text += " "+ obj.GetTargetValue ()+"";
+				targetLable.text += " "+ obj.GetTargetValue ();
 				targetLable.text += " :00";
 			} else {
-				targetLable.text += " "+ obj.GetTargetValue ()+"";
+				targetLable.text += " "+ obj.GetTargetValue ();
 			}
 		}
 

@@ -187,8 +187,7 @@ public class VictoryScreen : ScreenScript {
 		bool[] stars = data.StarsAcived;
 		if (stars [0] == true) {
             victoryStar.spriteName = "Medal_A";
-			Objective obj = objectives [0];
-			SetDataForVictory (obj);
+			SetDataForVictory (objectives [0]);
 		}
 		// With a target, the row 1 reward comes from the target and row 2 from objectives[1].
 		// Without one, the rewards come from objectives[1] and objectives[2].
@@ -219,8 +218,7 @@ public class VictoryScreen : ScreenScript {
 
 			if (stars [2] == true) {
                 objective2Star.spriteName = "Medal_A";
-                Objective obj = objectives [1];
-				SetDataForObj2 (obj);
+				SetDataForObj2 (objectives [1]);
 			} else {
 				objective2.SetActive (false);
 			}
@@ -254,8 +252,7 @@ public class VictoryScreen : ScreenScript {
 			
 			if (stars [2] == true) {
                 objective2Star.spriteName = "Medal_A";
-                Objective obj = objectives [2];
-				SetDataForObj2 (obj);
+				SetDataForObj2 (objectives [2]);
 			} else {
 				objective2.SetActive (false);
 			}

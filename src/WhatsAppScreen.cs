@@ -52,7 +52,6 @@ public class WhatsAppScreen : ScreenScript
 	string GetDataToShare()
 	{
 		Data dataObj = currentData.CurrentDataObj;
-		string str;
 		// Tabs pad labels to differing widths so values roughly line up; e.g. "score" gets three
 		// tabs, "head Shots" two.
 		string msg1 =  "Selected Country\t\t" + dataObj.name;
@@ -60,8 +59,7 @@ public class WhatsAppScreen : ScreenScript
 		string msg3 =  "medal\t\t\t"+ dataObj.GetTotalMedalsAchived();
 		string msg4 =  "head Shots\t\t" + dataObj.HeadShot;
 
-		str = msg1 + "\n" + msg2 + "\n" + msg3 + "\n" + msg4;
-		return str;
+		return msg1 + "\n" + msg2 + "\n" + msg3 + "\n" + msg4;
 	}
 
 }
